@@ -4,6 +4,7 @@ using System.Security;
 
 internal partial class Module
 {
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int getchar();
@@ -12,6 +13,7 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe int fclose(_iobuf* p0);
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* malloc(uint p0);
@@ -24,6 +26,7 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int rand();
 
+	[DllImport("libc")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void free(void* p0);
@@ -56,15 +59,10 @@ internal partial class Module
 				*(TBrenchStruct**)((byte*)a + 32) = null;
 				int k = getCol(a);
 				p = MakeSon(tree, a, best, last, MaxLung, k);
-				free(*(void**)((byte*)a + 28));
 				free(*(void**)((byte*)a + 8));
 				free(*(void**)((byte*)a + 16));
-				free(*(void**)((byte*)a + 36));
-				free(*(void**)((byte*)a + 52));
 				free(*(void**)((byte*)a + 48));
-				free(*(void**)((byte*)a + 68));
 				free(*(void**)((byte*)a + 40));
-				free(*(void**)((byte*)a + 56));
 				free(a);
 			}
 			while (p != 0 && *tree != null);
