@@ -123,9 +123,10 @@ internal partial class Module
 			}
 			*last = f;
 		}
-		if (Lunghezza_lista(*tree) > *MaxLung)
+		n = (int)Lunghezza_lista(*tree);
+		if (n > *MaxLung)
 		{
-			*MaxLung = (int)Lunghezza_lista(*tree);
+			*MaxLung = n;
 		}
 		return 1;
 	}
