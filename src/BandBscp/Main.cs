@@ -24,12 +24,12 @@ internal partial class Module
 	[DllImport("libc")]
 	public static extern unsafe void* calloc(uint p0, uint p1);
 
-	public unsafe static int getCol(TBrenchStruct* a)
+	public unsafe static int getCol(TBrenchStruct* node)
 	{
 		int i, k, n;
-		int* DeletedCol = *(int**)((byte*)a + 16);
-		int* Coperte = *(int**)((byte*)a + 48);
-		float* CostoRidotto = *(float**)((byte*)a + 40);
+		int* DeletedCol = *(int**)((byte*)node + 16);
+		int* Coperte = *(int**)((byte*)node + 48);
+		float* CostoRidotto = *(float**)((byte*)node + 40);
 		for (k = 0; k < NumCol; k++)
 		{
 			n = 0;
@@ -45,16 +45,16 @@ internal partial class Module
 		return findCol(CostoRidotto, DeletedCol, NumCol);
 	}
 
-	public unsafe static int MakeSon(TBrenchStruct** tree, TBrenchStruct* a, TBrenchStruct** best, TBrenchStruct** last, int* MaxLung, int k)
+	public unsafe static int MakeSon(TBrenchStruct** tree, TBrenchStruct* node, TBrenchStruct** best, TBrenchStruct** last, int* MaxLung, int k)
 	{
-		int i, n, o, s;
-		int* p;
-		TBrenchStruct* f;
-		if (*best != null && *(float*)a >= *(float*)*best)
+		int i, n, offset, take;
+		int* copy;
+		TBrenchStruct* son;
+		if (*best != null && *(float*)node >= *(float*)*best)
 		{
 			return 1;
 		}
-		if (*(int*)((byte*)a + 4) == 0)
+		if (*(int*)((byte*)node + 4) == 0)
 		{
 			if (*best == null)
 			{
@@ -65,63 +65,63 @@ internal partial class Module
 				}
 			}
 			free(*(void**)((byte*)*best + 8));
-			*(float*)*best = *(float*)a;
-			*(int**)((byte*)*best + 8) = *(int**)((byte*)a + 8);
-			*(int**)((byte*)a + 8) = null;
+			*(float*)*best = *(float*)node;
+			*(int**)((byte*)*best + 8) = *(int**)((byte*)node + 8);
+			*(int**)((byte*)node + 8) = null;
 			return 1;
 		}
-		if ((*(float**)((byte*)a + 40))[k] >= (float)1e+08)
+		if ((*(float**)((byte*)node + 40))[k] >= (float)1e+08)
 		{
 			return 1;
 		}
-		for (s = 1; s >= 0; s--)
+		for (take = 1; take >= 0; take--)
 		{
-			f = (TBrenchStruct*)malloc(56u);
-			if (f == null)
+			son = (TBrenchStruct*)malloc(56u);
+			if (son == null)
 			{
 				return 0;
 			}
-			*f = *a;
-			for (o = 8; o <= 48; o += 8)
+			*son = *node;
+			for (offset = 8; offset <= 48; offset += 8)
 			{
-				if (o != 24 && o != 32)
+				if (offset != 24 && offset != 32)
 				{
-					n = (o == 48) ? NumRow : NumCol;
-					p = (int*)malloc((uint)(n << 2));
-					if (p == null)
+					n = (offset == 48) ? NumRow : NumCol;
+					copy = (int*)malloc((uint)(n << 2));
+					if (copy == null)
 					{
 						return 0;
 					}
 					for (i = 0; i < n; i++)
 					{
-						p[i] = (*(int**)((byte*)a + o))[i];
+						copy[i] = (*(int**)((byte*)node + offset))[i];
 					}
-					*(int**)((byte*)f + o) = p;
+					*(int**)((byte*)son + offset) = copy;
 				}
 			}
-			if (s == 1)
+			if (take == 1)
 			{
-				*(float*)f = *(float*)f + Costo[k];
-				(*(int**)((byte*)f + 8))[k] = 1;
+				*(float*)son = *(float*)son + Costo[k];
+				(*(int**)((byte*)son + 8))[k] = 1;
 				for (i = 0; i < NumRow; i++)
 				{
-					if (Matrice[i * NumCol + k] == 1 && (*(int**)((byte*)f + 48))[i] == 0)
+					if (Matrice[i * NumCol + k] == 1 && (*(int**)((byte*)son + 48))[i] == 0)
 					{
-						(*(int**)((byte*)f + 48))[i] = 1;
-						*(int*)((byte*)f + 4) = *(int*)((byte*)f + 4) - 1;
+						(*(int**)((byte*)son + 48))[i] = 1;
+						*(int*)((byte*)son + 4) = *(int*)((byte*)son + 4) - 1;
 					}
 				}
 			}
-			(*(int**)((byte*)f + 16))[k] = 1;
+			(*(int**)((byte*)son + 16))[k] = 1;
 			if (*tree == null)
 			{
-				*tree = f;
+				*tree = son;
 			}
 			else
 			{
-				*(TBrenchStruct**)((byte*)*last + 32) = f;
+				*(TBrenchStruct**)((byte*)*last + 32) = son;
 			}
-			*last = f;
+			*last = son;
 		}
 		n = (int)Lunghezza_lista(*tree);
 		if (n > *MaxLung)

@@ -90,17 +90,17 @@ internal partial class Module
 	{
 		int k;
 		int p = 0;
-		int* @as = (int*)malloc((uint)(Dim << 2));
+		int* list = (int*)malloc((uint)(Dim << 2));
 		for (k = 0; k < Dim; k++)
 		{
 			if (a[k] == 1)
 			{
-				@as[p] = k;
+				list[p] = k;
 				p++;
 			}
 		}
 		*dimret = p;
-		return @as;
+		return list;
 	}
 
 	public unsafe static void List2Arr(int* arr, int* list, int DimList)
@@ -121,15 +121,15 @@ internal partial class Module
 	{
 		float a;
 		int k, p;
-		float @as = (float)1e+08;
+		float min = (float)1e+08;
 		p = 0;
 		for (k = 0; k < NumCol; k++)
 		{
 			a = CostoRidotto[k];
-			if (a < @as && DeletedCol[k] == 0)
+			if (a < min && DeletedCol[k] == 0)
 			{
 				p = k;
-				@as = a;
+				min = a;
 			}
 		}
 		return p;
