@@ -40,7 +40,7 @@ internal partial class Module
 					n++;
 				}
 			}
-			CostoRidotto[k] = (n == 0 || DeletedCol[k] == 1) ? (float)1e+08 : Costo[k] / n;
+			CostoRidotto[k] = (n == 0 || DeletedCol[k] == 1) ? 1e+08f : Costo[k] / n;
 		}
 		return findCol(CostoRidotto, DeletedCol, NumCol);
 	}
@@ -70,7 +70,7 @@ internal partial class Module
 			*(int**)((byte*)node + 8) = null;
 			return 1;
 		}
-		if ((*(float**)((byte*)node + 40))[k] >= (float)1e+08)
+		if ((*(float**)((byte*)node + 40))[k] >= 1e+08f)
 		{
 			return 1;
 		}

@@ -121,7 +121,7 @@ internal partial class Module
 	{
 		float a;
 		int k, p;
-		float min = (float)1e+08;
+		float min = 1e+08f;
 		p = 0;
 		for (k = 0; k < NumCol; k++)
 		{
